@@ -58,7 +58,7 @@ namespace UnityEngine {
 
     public class GameObject : Object {
         public Transform transform = new Transform();
-        public bool activeSelf = true;
+        public bool activeSelf { get; private set; } = true;
         public List<Component> components = new List<Component>();
 
         public GameObject(string name) {

@@ -21,12 +21,15 @@ public static class TitleScene {
         systemInit.logoImage = new GameObject("Logo");
         systemInit.dev_Object = new[] { new GameObject("DevObject1"), new GameObject("DevObject2") };
         systemInit.screen1859_ObjectSetting = new[] { new GameObject("Screen1859_1"), new GameObject("Screen1859_2") };
-        systemInit.userInfoInput = new GameObject("UserInfoInput") { activeSelf = false };
-        systemInit.userNicNamePanel = new GameObject("NickNamePanel") { activeSelf = false };
+        systemInit.userInfoInput = new GameObject("UserInfoInput");
+        systemInit.userInfoInput.SetActive(false);
+        systemInit.userNicNamePanel = new GameObject("NickNamePanel");
+        systemInit.userNicNamePanel.SetActive(false);
         systemInit.faceBookLoginPanel = new GameObject("FaceBookLoginPanel");
         systemInit.nameInput = new GameObject("NameInput").AddComponent<Text>();
         uiData.userNameText = new GameObject("UserNameText").AddComponent<Text>();
-        exception.exceptionPopup = new GameObject("ExceptionPopup") { activeSelf = false };
+        exception.exceptionPopup = new GameObject("ExceptionPopup");
+        exception.exceptionPopup.SetActive(false);
         exception.exceptionText = new GameObject("ExceptionText").AddComponent<Text>();
         systemInit.brainMgr.faceBookLoginButton = new GameObject("RankFBLoginButton");
         systemInit.FBMgr.systemInit = systemInit;
