@@ -31,8 +31,8 @@ public class SystemInit : MonoBehaviour {
     public bool isTest;
     public bool isDev_MapLoad;
     public GameObject[] dev_Object;
-    float i = 0;
-    float j = 0;
+    float screenWidth = 0;
+    float screenHeight = 0;
     GooglePlayManager googlePlayMgr;
     private static bool isInit = true;
 
@@ -58,8 +58,8 @@ public class SystemInit : MonoBehaviour {
         googlePlayMgr = GetComponent<GooglePlayManager>();
         AWS_Manager.userIdQueryEnd += userIdQueryEnd;
         AWS_Manager.userNameQueryEnd += userNameQueryEnd;
-        i = Screen.width;
-        j = Screen.height;
+        screenWidth = Screen.width;
+        screenHeight = Screen.height;
 
     }
 
@@ -97,8 +97,8 @@ public class SystemInit : MonoBehaviour {
         if (Application.platform == RuntimePlatform.Android) {
 
             if (Screen.width * 16 == Screen.height * 9) {
-                if (i >= 1280 &&
-                          j >= 720) {
+                if (screenWidth >= 1280 &&
+                          screenHeight >= 720) {
                     Screen.SetResolution(720, 1280, true);
                 }
                 else {
@@ -106,8 +106,8 @@ public class SystemInit : MonoBehaviour {
                 }
             }
             else if (Screen.width * 4 == Screen.height * 3) {
-                if (i >= 1280 &&
-                         j >= 960) {
+                if (screenWidth >= 1280 &&
+                         screenHeight >= 960) {
                     Screen.SetResolution(960, 1280, true);
                 }
                 else {
@@ -122,8 +122,8 @@ public class SystemInit : MonoBehaviour {
         else if (Application.platform == RuntimePlatform.IPhonePlayer) {
 
             if (Screen.width * 16 == Screen.height * 9) {
-                if (i >= 1136 &&
-                j > 640) {
+                if (screenWidth >= 1136 &&
+                screenHeight > 640) {
                     Screen.SetResolution(640, 1136, true);
                 }
                 else {
@@ -131,8 +131,8 @@ public class SystemInit : MonoBehaviour {
                 }
             }
             else if (Screen.width * 4 == Screen.height * 3) {
-                if (i >= 1024 &&
-                    j >= 768) {
+                if (screenWidth >= 1024 &&
+                    screenHeight >= 768) {
                     Screen.SetResolution(768, 1024, true);
                 }
                 else {
@@ -140,8 +140,8 @@ public class SystemInit : MonoBehaviour {
                 }
             }
             else if (Screen.width * 3 == Screen.height * 2) {
-                if (i >= 960 &&
-                    j >= 640) {
+                if (screenWidth >= 960 &&
+                    screenHeight >= 640) {
                     Screen.SetResolution(640, 960, true);
                 }
                 else {
